@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Asset type with no fields.
+/// </summary>
+public class Magic : ScriptableObject
+{
+
+}

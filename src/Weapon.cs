@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+/// <summary>
+/// Scene-wide bullet spawner that reuses pooled bullets before creating new ones.
+/// </summary>
+public class Weapon : MonoBehaviour
+{
+    public GameObject mainRoot;
+    public Camera mainCam3D;
+    public Camera mainCam2D;
+    public static Weapon Instance;
+
+
+    GameObject Bar;
+
+
+
+    public List<GameObject> BarObject = new List<GameObject>();
+    void Awake()
+    {
+        // The first instance wins. Later instances do not replace it.
+        if (Instance == null)
+        {
+            Instance = this;
+        }
+    }
+    public void ShotGun(GameObject bulletStartPosition, GameObject _bulletPrefab, GameObject _car)
+    {        
+        // obj() runs twice here, and both calls return the same bullet.
+        if (obj())
+        Bar = obj();
+        else
+        {
+            Quaternion qua = bulletStartPosition.transform.rotation;
+        // New bullets are added to the pool so they can be reused later.
+        Bar = Instantiate(_bulletPrefab, bulletStartPosition.transform.position, qua);        
+        BarObject.Add(Bar);
+        }
+        
+        // A reused bullet must be moved to the muzzle, because it keeps its last pose.
+        Bar.transform.position = bulletStartPosition.transform.position;
+        Bar.transform.rotation = bulletStartPosition.transform.rotation;        
+        Bar.GetComponent<BulletMain>().car = _car;
+        // The bullet is activated last, after its pose and owner are set.
+        Bar.SetActive(true);
+    }
+    /// <summary>
+    /// Returns the first pooled object with a bullet component whose isReady is false, or null to
+    /// make the pool grow.
+    /// </summary>
+    GameObject obj()
+    {
+        for (int i = 0; i < BarObject.Count; i++)
+        {
+            if (BarObject[i].GetComponent<bullet>())
+            {
+                if (!BarObject[i].GetComponent<bullet>().isReady)
+                {
+                    return BarObject[i];                   
+                }
+
+            }
+            
+        }
+        return null;
+    }
+}
