@@ -57,6 +57,8 @@ public class MainMenu : MonoBehaviour {
 	void Start () {
 
 		CreateCars();
+		// Set after CreateCars, because ActiveCar and NextCar loop and bound by this count.
+		maxNumberCar = cars.Count;
 
 		currentCar = Prefs.GetIntPrefs(Prefs.currentCar);
 		currentWeapon = 0;
@@ -78,8 +80,6 @@ public class MainMenu : MonoBehaviour {
 			GoogleMobileAdsDemoScript.Instance.StartRequest();
 		}
 
-		// Set after CreateCars, because ActiveCar and NextCar loop and bound by this count.
-		maxNumberCar = cars.Count;
 	}
 	
 	void OnEnable(){

@@ -59,6 +59,7 @@ public class NoAdsWindow : PopupBase {
 	public void OpenNoAdsWindow() {
 		if (CanShowAds()){
 			OpenPopup();
+			StartCoroutine(AnimationColor());
 		}
 	}
 
