@@ -128,18 +128,35 @@ public static partial class Host
         row.killLabel = Label("RowKills", leaderboardRowPrefab.transform);
 
         cars = ScriptableObject.CreateInstance<CarInformationList>();
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "CarInformationList.json")), cars);
+        levels = ScriptableObject.CreateInstance<LevelInformationList>();
+        LoadData();
         foreach (CarInformation car in cars.carList)
         {
-            car.menuPrefab = GarageCar(car.id);
-            car.gamePrefab = MatchCar(car.id);
+            carPrefabs.Add(GarageCar(car.id));
+            carPrefabs.Add(MatchCar(car.id));
         }
+        for (int i = 0; i < levels.levelList.Count; i++) levelCards.Add(LevelCard(i, levels.levelList[i].sceneName == ""));
+        LoadData();
         EngineHost.RegisterResource("CarInformationList", cars);
-
-        levels = ScriptableObject.CreateInstance<LevelInformationList>();
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "LevelInformationList.json")), levels);
-        for (int i = 0; i < levels.levelList.Count; i++) levels.levelList[i].levelItem = LevelCard(i, levels.levelList[i].sceneName == "");
         EngineHost.RegisterResource("LevelInformationList", levels);
+    }
+
+    static readonly List<GameObject> carPrefabs = new List<GameObject>(), levelCards = new List<GameObject>();
+
+    /// <summary>
+    /// (Re)reads the car and level data into their assets and gives them their prefabs. The game keeps
+    /// the asset's lists on a first run and changes them, as it does in Unity until the app closes.
+    /// </summary>
+    public static void LoadData()
+    {
+        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "CarInformationList.json")), cars);
+        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "LevelInformationList.json")), levels);
+        for (int i = 0; i < carPrefabs.Count / 2; i++)
+        {
+            cars.carList[i].menuPrefab = carPrefabs[2 * i];
+            cars.carList[i].gamePrefab = carPrefabs[2 * i + 1];
+        }
+        for (int i = 0; i < levelCards.Count; i++) levels.levelList[i].levelItem = levelCards[i];
     }
 
     static GameObject GarageCar(int id)

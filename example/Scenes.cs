@@ -60,7 +60,7 @@ public static partial class Host
         movePodium.cam = garageCamera;
         movePodium.podium = podium;
         GameObject floor = Go("Floor", podium.transform);
-        floor.AddComponent<MeshRenderer>().material = blankMaterial;
+        floor.AddComponent<MeshRenderer>().material = blackMaterial;
         floor.AddComponent<MaterialChanger>().androidMaterial = blankMaterial;
         Go("AndroidOnly").AddComponent<AndroidDisableObjects>();
 
