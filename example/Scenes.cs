@@ -172,14 +172,6 @@ public static partial class Host
     static void Level()
     {
         DataManagers();
-        Main3D main = Go("Main3D").AddComponent<Main3D>();
-        main.startPos = StartPositions.Select((p, i) =>
-        {
-            GameObject s = Go("StartPos" + i, null, p);
-            s.transform.rotation = Quaternion.LookRotation(i == 0 ? Vector3.forward : StartPositions[0] - p);
-            return s;
-        }).ToArray();
-
         GameObject rccCamera = Go("RCCCamera");
         Go("Camera", Go("Pivot", rccCamera.transform).transform, new Vector3(0, 3, -8)).AddComponent<Camera>();
 
@@ -229,5 +221,14 @@ public static partial class Host
         for (int i = 0; i < WeaponCount; i++) Go("WeaponBTN" + i, game.Interface.transform).AddComponent<ChangeWeaponBTN>().weaponId = i;
         for (int i = 0; i < cars.carList.Count; i++) Go("CarBTN" + i, game.Interface.transform).AddComponent<ChangeCarBTN>().carId = i;
         Go("TESTBTN", canvas).AddComponent<TESTBTN>();
+
+        // Last, so that AIMPosition has started when the player's car takes the homing rockets.
+        Main3D main = Go("Main3D").AddComponent<Main3D>();
+        main.startPos = StartPositions.Select((p, i) =>
+        {
+            GameObject s = Go("StartPos" + i, null, p);
+            s.transform.rotation = Quaternion.LookRotation(i == 0 ? Vector3.forward : StartPositions[0] - p);
+            return s;
+        }).ToArray();
     }
 }

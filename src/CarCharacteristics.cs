@@ -178,8 +178,8 @@ public class CarCharacteristics : MonoBehaviour
                 break;
             case 3:
                 _type = Characteristics.weaponType.jackhammer;
-                Jackhammer.SetActive(true);
                 activeDamage = Jackhammer.GetComponent<Jackhammer>().damageBullet;
+                Jackhammer.SetActive(true);
                 break;
             case 4:
                 _type = Characteristics.weaponType.rocket1;
@@ -226,9 +226,9 @@ public class CarCharacteristics : MonoBehaviour
                 _type = Characteristics.weaponType.special;
                 if (specialWeapon.GetComponent<Gun>()!=null)
                 specialWeapon.GetComponent<Gun>()._parent = GetComponent<CarCharacteristics>();
-                specialWeapon.SetActive(true);
                 float coef = 1f +0.2f * Characteristics.GetDamage(Prefs.GetIntPrefs(Prefs.currentCar));
                 activeDamage = specialWeapon.GetComponent<SpecialDamage>().specialDamage * coef;
+                specialWeapon.SetActive(true);
                 break;
         }
     }

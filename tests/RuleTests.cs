@@ -1,0 +1,314 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The rules, branches and error paths that the jobs rest on.
+/// </summary>
+public class RuleTests : GameTest
+{
+    [Fact]
+    public void Words_ParseQuotesRepeatsAndMissingFiles()
+    {
+        StartGame();
+        EngineHost.RegisterResource("WORDS/XX", new TextAsset("'a' = 'don't stop'\n'a' = 'second'\nno quotes\n'b' = 'x'"));
+        Words.SetLocalization("XX");
+        Assert.Equal("don't stop", Words.GetWords("a"));
+        Assert.Equal("x", Words.GetWords("b"));
+        Assert.Equal(new[] { "a", "b" }, Words.GetKeys());
+        Words.SetLocalization("ZZ");
+        Assert.Equal("ERROR!", Words.GetWords("Hello"));
+        Words.SetLocalization("undefined");
+        Assert.Equal("EN", Words.GetLocalization());
+        Assert.Equal("Hello!", Words.GetWords("Hello"));
+    }
+
+    [Fact]
+    public void CarData_LaterRunsReadTheSavedCarsNotTheResources()
+    {
+        StartGame();
+        PlayerPrefs.SetString("CarData", PlayerPrefs.GetString("CarData").Replace("Rhino", "Saved").Replace("\"Viper\",\"isLock\":true", "\"Bought\",\"isLock\":false"));
+        Host.LoadData();
+        Load("MainMenu");
+        Assert.Equal("Saved", Text("CarName"));
+        Send("MainMenu", "NextCar");
+        Assert.Equal("Bought", Text("CarName"));
+        Assert.False(Find("LockIcon").activeSelf);
+        Assert.Equal("Viper", Host.cars.carList[1].nameCar);
+    }
+
+    [Fact]
+    public void Garage_NextAndPrevStopAtTheEnds()
+    {
+        StartGame();
+        Send("MainMenu", "PrevCar");
+        Assert.Equal("Rhino", Text("CarName"));
+        for (int i = 0; i < 7; i++) Send("MainMenu", "NextCar");
+        Assert.Equal("Reaper", Text("CarName"));
+        Assert.Equal(5, PlayerPrefs.GetInt(Prefs.currentCar));
+    }
+
+    [Fact]
+    public void BuyCar_WithTooLittleMoneyOpensNoMoneyAndKeepsTheLock()
+    {
+        StartGame();
+        Send("MainMenu", "NextCar");
+        Send("MainMenu", "NextCar");
+        Send("MainMenu", "OpenConfirmWindow");
+        Send("ConfirmWindow", "Confirm");
+        Assert.True(Find("NoMoneyWindow").activeSelf);
+        Assert.Equal("Not enough money", Text("NoMoneyText"));
+        Assert.Equal(1000, Characteristics.GetMoney());
+        Assert.True(CarDataManager.Instance.carList[2].isLock);
+        Assert.True(Find("LockIcon").activeSelf);
+        Send("NoMoneyWindow", "CloseWindow");
+        Assert.False(Find("NoMoneyWindow").activeSelf);
+    }
+
+    [Fact]
+    public void LevelData_IdsPastTheListAreIgnored()
+    {
+        StartGame();
+        LevelDataManager.Instance.UnlockLevel(99);
+        LevelDataManager.Instance.PassedLevel(99);
+        Assert.Equal(4, LevelDataManager.Instance.levelList.Count);
+        Assert.True(PlayerPrefs.HasKey("LevelData"));
+    }
+
+    [Fact]
+    public void LevelChange_DescribesLockedTakenAndComingSoonLevels()
+    {
+        PlayerPrefs.SetInt(Prefs.bonusDisable + "0", 1);
+        StartGame();
+        Assert.Equal("Bonus already taken", Text("Description"));
+        Send("LevelChange", "OpenChangeLevel");
+        Send("LevelCard2", "ClickLevelItem");
+        Assert.Equal("Destroy 2 enemies on the previous level to open it", Text("Description"));
+        Send("LevelChange", "StartGame");
+        Assert.Equal("MainMenu", Scene);
+        Send("LevelCard4", "ClickLevelItem");
+        Assert.Equal("Coming soon", Text("Description"));
+        Assert.True(Find("LevelCard4/ComingSoon").activeSelf);
+        Send("LevelChange", "StartGame");
+        Assert.Equal("MainMenu", Scene);
+    }
+
+    [Fact]
+    public void Health_CountsOnlyThePlayersKillsAndRespawnsThePlayer()
+    {
+        StartLevel();
+        GameObject[] bots = Main3D.Instance.carsOnTrack.Skip(1).ToArray();
+        bots[0].GetComponent<Health>().TakeDamage(5000f, bots[1]);
+        Assert.True(bots[0].GetComponent<Health>().isDestroy);
+        Assert.Equal(0, Dashboard.Instance.countEnemiesKill);
+        bots[1].GetComponent<Health>().TakeDamage(5000f);
+        Assert.Equal(0, PlayerPrefs.GetInt(Prefs.allKillEnemiesCount));
+        bots[2].GetComponent<Health>().TakeDamage(5000f, Player);
+        Assert.Equal(1, Dashboard.Instance.countEnemiesKillInCurrentLevel);
+
+        Health player = Player.GetComponent<Health>();
+        player.TakeDamage(50000f, bots[2]);
+        Assert.True(player.isDestroy);
+        Assert.Equal(1, Dashboard.Instance.deathPlayerCount);
+        Assert.Equal(1, Dashboard.Instance.countEnemiesKill);
+        Wait(3.1f);
+        Assert.False(player.isDestroy);
+        Assert.Equal(player.maxHealth, Player.GetComponent<CarCharacteristics>().armor);
+    }
+
+    [Fact]
+    public void Bullets_SpentOnesAreReused()
+    {
+        StartLevel();
+        foreach (GameObject bot in Main3D.Instance.carsOnTrack.Skip(1)) { Freeze(bot); bot.transform.position = new Vector3(50, 0, -50); }
+        Wait(2.2f);
+        Send("FireButton", "OnPress", true);
+        Send("FireButton", "OnPress", false);
+        int pooled = Weapon.Instance.BarObject.Count;
+        Assert.Single(Object.FindObjectsOfType<bullet>());
+        Wait(2.2f);
+        Assert.Empty(Object.FindObjectsOfType<bullet>());
+        Send("FireButton", "OnPress", true);
+        Send("FireButton", "OnPress", false);
+        Assert.Single(Object.FindObjectsOfType<bullet>());
+        Assert.Equal(pooled, Weapon.Instance.BarObject.Count);
+    }
+
+    [Fact]
+    public void Guns_RPKFiresFourThenReloadsAndMachinegunSpinsUp()
+    {
+        StartLevel(0, 0, 5);
+        foreach (GameObject bot in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(bot);
+        Send("FireButton", "OnPress", true);
+        Wait(2f);
+        Assert.Equal(4, Object.FindObjectsOfType<RocketBullet>().Length);
+        Wait(2.5f);
+        Assert.InRange(Object.FindObjectsOfType<RocketBullet>().Length, 5, 8);
+
+        Send("WeaponBTN7", "ChangeWeapon");
+        Send("FireButton", "OnPress", true);
+        for (int i = 0; i < 45; i++) EngineHost.Frame();
+        Assert.Empty(Object.FindObjectsOfType<bullet>());
+        Wait(0.2f);
+        Assert.NotEmpty(Object.FindObjectsOfType<bullet>());
+    }
+
+    [Fact]
+    public void Homing_LocksOnlyWithin70UnitsAnd40Degrees()
+    {
+        StartLevel(0, 0, 9);
+        GameObject[] bots = Main3D.Instance.carsOnTrack.Skip(1).ToArray();
+        foreach (GameObject bot in bots) { Freeze(bot); bot.transform.position = new Vector3(0, 0, -60); }
+        SelfGuidedWeapon guided = Player.GetComponent<CarCharacteristics>().selfGuidedRocket.GetComponent<SelfGuidedWeapon>();
+        Image aim = Find("Aim").GetComponent<Image>();
+
+        bots[0].transform.position = new Vector3(0, 0, 75);
+        Wait(4.5f);
+        Assert.Null(guided.SingleTarget);
+        bots[0].transform.position = new Vector3(45, 0, 40);
+        Wait(4.5f);
+        Assert.Null(guided.SingleTarget);
+        bots[0].transform.position = new Vector3(10, 0, 40);
+        Wait(4.5f);
+        Assert.Same(bots[0], guided.SingleTarget);
+        Assert.Same(AIMPosition.Instance.capturedTarget, aim.sprite);
+        Assert.True(Find("AimRoot").activeSelf);
+
+        Send("FireButton", "OnPress", true);
+        Assert.Same(bots[0].transform, Object.FindObjectsOfType<csGuidedMissile>().Single().Target);
+        Assert.Same(AIMPosition.Instance.deafaultTarget, aim.sprite);
+    }
+
+    [Fact]
+    public void Combat_BotsShootThePlayerAndFlashesFollowTheButton()
+    {
+        StartLevel();
+        GameObject bot = FirstBot;
+        foreach (GameObject other in Main3D.Instance.carsOnTrack.Skip(2)) { Freeze(other); other.transform.position = new Vector3(50, 0, -50); }
+        bot.GetComponent<RCC_CarControllerV3>().KillEngine();
+        bot.transform.position = new Vector3(0, 0, 20);
+        bot.transform.rotation = Quaternion.LookRotation(Vector3.back);
+        typeof(CarCharacteristics).GetMethod("ChangeMainWeaponOnBot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bot.GetComponent<CarCharacteristics>(), new object[] { 0 });
+        float armor = Player.GetComponent<CarCharacteristics>().armor;
+        Wait(1f);
+        Assert.True(Player.GetComponent<CarCharacteristics>().armor < armor);
+        Assert.Equal(0, Dashboard.Instance.countEnemiesKill);
+
+        GameObject flash = Player.GetComponent<CarCharacteristics>().minigun.GetComponent<Minigun>().curentFlashes;
+        Send("FireButton", "OnPress", true);
+        Assert.True(flash.activeSelf);
+        Send("FireButton", "OnPress", false);
+        Assert.False(flash.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(0, 2)]
+    [InlineData(0, 3)]
+    [InlineData(0, 8)]
+    [InlineData(0, 10)]
+    [InlineData(2, 10)]
+    [InlineData(3, 10)]
+    public void ContactWeapons_DamageABotInReachWhileFireIsHeld(int car, int weapon)
+    {
+        StartLevel(0, car, weapon);
+        GameObject bot = FirstBot;
+        foreach (GameObject other in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(other);
+        bot.transform.position = new Vector3(0, 0, 5);
+        Wait(1f);
+        float armor = bot.GetComponent<CarCharacteristics>().armor;
+        Send("FireButton", "OnPress", true);
+        Wait(1f);
+        Send("FireButton", "OnPress", false);
+        Assert.True(bot.GetComponent<CarCharacteristics>().armor < armor);
+        armor = bot.GetComponent<CarCharacteristics>().armor;
+        Wait(1f);
+        Assert.Equal(armor, bot.GetComponent<CarCharacteristics>().armor);
+    }
+
+    [Fact]
+    public void Specials_ShockwaveStallsBotsAndMineExplodesUnderOne()
+    {
+        StartLevel(0, 1, 10);
+        GameObject bot = FirstBot;
+        foreach (GameObject other in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(other);
+        bot.GetComponent<RCC_CarControllerV3>().StartEngine();
+        bot.transform.position = new Vector3(0, 0, 10);
+        Send("FireButton", "OnPress", true);
+        Send("FireButton", "OnPress", false);
+        Assert.False(bot.GetComponent<RCC_CarControllerV3>().engineRunning);
+        Assert.True(bot.GetComponent<Rigidbody>().velocity.z > 0);
+        Wait(2.1f);
+        Assert.True(bot.GetComponent<RCC_CarControllerV3>().engineRunning);
+
+        Send("WeaponBTN6", "ChangeWeapon");
+        Send("FireButton", "OnPress", true);
+        Send("FireButton", "OnPress", false);
+        MineObject mine = Object.FindObjectsOfType<MineObject>().Single();
+        Freeze(bot);
+        Wait(1.1f);
+        bot.transform.position = mine.transform.position;
+        Wait(0.1f);
+        Assert.True(mine == null);
+        Assert.NotEmpty(Object.FindObjectsOfType<Explosion>());
+    }
+
+    [Fact]
+    public void HealthPickups_NoneWhileEverySlotIsTaken()
+    {
+        StartLevel();
+        foreach (HealthPosition slot in Object.FindObjectsOfType<HealthPosition>()) slot.isEmpty = false;
+        Wait(10.5f);
+        Assert.Empty(Object.FindObjectsOfType<HealthRecovery>());
+        Object.FindObjectsOfType<HealthPosition>()[1].isEmpty = true;
+        Wait(10f);
+        Assert.Same(Object.FindObjectsOfType<HealthPosition>()[1], Object.FindObjectsOfType<HealthRecovery>().Single()._position);
+    }
+
+    [Fact]
+    public void Controls_FlagsFollowTheScheme()
+    {
+        StartLevel();
+        Controls controls = Find("Controls").GetComponent<Controls>();
+        Assert.True(Controls.isJoistick);
+        controls.ChangeControlOnPauseId(1);
+        Assert.False(Controls.isJoistick);
+        Assert.Equal(1, PlayerPrefs.GetInt(Prefs.activeControl));
+        Assert.Equal(1.1f, Find("ControlBTN1").transform.localScale.x, 3);
+        controls.ChangeControlOnPauseId(3);
+        Assert.False(Controls.isJoistick);
+        Assert.True(Find("Scheme3").activeSelf);
+        Assert.False(Find("Scheme1").activeSelf);
+        controls.ChangeControl();
+        controls.ChangeControl();
+        Assert.True(Controls.autoshot);
+        controls.ChangeControl();
+        controls.ChangeControl();
+        Assert.True(Controls.autogas);
+        Assert.False(Controls.autoshot);
+    }
+
+    [Fact]
+    public void OverGame_PaysTheBonusOnceAndUnlocksOnlyWithEnoughKills()
+    {
+        StartLevel();
+        Dashboard.Instance.countEnemiesKillInCurrentLevel = 1;
+        Wait(41f);
+        Assert.Equal(1000, Characteristics.GetMoney());
+        Assert.True(LevelDataManager.Instance.levelList[1].isLockLevel);
+        Wait(3f);
+
+        Load("Desert");
+        Dashboard.Instance.countEnemiesKillInCurrentLevel = 3;
+        Wait(41f);
+        Assert.Equal(1500, Characteristics.GetMoney());
+        Assert.Equal(1, PlayerPrefs.GetInt(Prefs.bonusDisable + "0"));
+        Assert.False(LevelDataManager.Instance.levelList[1].isLockLevel);
+
+        Load("Desert");
+        Dashboard.Instance.countEnemiesKillInCurrentLevel = 5;
+        Wait(41f);
+        Assert.Equal(1500, Characteristics.GetMoney());
+    }
+}
