@@ -227,10 +227,10 @@ namespace UnityEngine
             for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                     Type ft = f.FieldType.IsArray ? f.FieldType.GetElementType() : IsList(f.FieldType) ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
                     if (typeof(Delegate).IsAssignableFrom(ft)) continue;
-                    if (ft.IsClass && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && (!ft.IsSerializable || ft.IsGenericType || ft.Namespace == "System")) continue;
+                    if (ft.IsClass && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && (!ft.IsDefined(typeof(SerializableAttribute), false) || ft.IsGenericType || ft.Namespace == "System")) continue;
                     yield return f;
                 }
         }

@@ -87,7 +87,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { foreach (Component c in components) if (c is T t) return t; return default(T); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -96,8 +95,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false); }
-        public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value, true); }
 
         public static GameObject Find(string name)
         {
@@ -126,7 +123,6 @@ namespace UnityEngine
         public string tag { get { return go.tag; } set { go.tag = value; } }
         public override string name { get { return go.name; } set { go.name = value; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> found = new List<T>();
@@ -171,8 +167,6 @@ namespace UnityEngine
             return co;
         }
         public void StopCoroutine(IEnumerator routine) { coroutines.RemoveAll(c => c.routine == routine); }
-        public void StopCoroutine(Coroutine routine) { coroutines.Remove(routine); }
-        public void StopAllCoroutines() { coroutines.Clear(); }
     }
 
     public class Transform : Component, IEnumerable

@@ -52,14 +52,11 @@ namespace UnityEngine
     {
         public Collider collider;
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
         /// <summary>The hit collider's Rigidbody object, else the collider's own.</summary>
         public Transform transform { get { if (collider == null) return null; Rigidbody r = collider.attachedRigidbody; return r ? r.transform : collider.transform; } }
     }
@@ -118,7 +115,7 @@ namespace UnityEngine
                 float miss2 = Vector3.Dot(oc, oc) - along * along;
                 if (along < 0 || miss2 > c.radius * c.radius) continue;
                 float t = along - (float)System.Math.Sqrt(c.radius * c.radius - miss2);
-                if (t < best) { best = t; hitInfo = new RaycastHit { collider = c, distance = t, point = origin + d * t }; }
+                if (t < best) { best = t; hitInfo = new RaycastHit { collider = c }; }
             }
             return hitInfo.collider != null;
         }

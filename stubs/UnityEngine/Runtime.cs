@@ -42,7 +42,7 @@ namespace UnityEngine
     public enum SystemLanguage
     {
         Chinese, Danish, English, French, German, Italian, Japanese, Korean, Norwegian, Polish, Portuguese,
-        Russian, Spanish, Turkish, ChineseSimplified, ChineseTraditional, Unknown
+        Russian, Spanish, Turkish, ChineseSimplified, ChineseTraditional
     }
 
     public static class Application
