@@ -37,7 +37,7 @@ public static partial class Host
         {
             EngineHost.SetAxis(word[1], value);
         }
-        else if (word.Length < 2 || word.Length > 3)
+        else if (word.Length < 2 || word.Length > 3 || word[0] == "wait" || word[0] == "axis")
         {
             Console.WriteLine("  unknown command");
         }
