@@ -79,7 +79,6 @@ public class MainMenu : MonoBehaviour {
 		if (GoogleMobileAdsDemoScript.Instance != null){
 			GoogleMobileAdsDemoScript.Instance.StartRequest();
 		}
-
 	}
 	
 	void OnEnable(){

@@ -53,6 +53,7 @@ public class JobTests : GameTest
         Assert.True(Find("PlayBTN").activeSelf);
         Assert.Equal("4", Text("Handing"));
         Assert.True(PlayerPrefs.HasKey("CarData"));
+        Assert.Single(Find("Podium").transform.Cast<Transform>(), t => t.name.StartsWith("GarageCar") && t.gameObject.activeSelf);
 
         Send("MainMenu", "NextCar");
         Assert.Equal("Viper", Text("CarName"));
@@ -61,7 +62,6 @@ public class JobTests : GameTest
         Assert.False(Find("PlayBTN").activeSelf);
         Assert.Equal("800", Text("Price"));
         Assert.Equal("5", Text("Speed"));
-        Assert.Single(Find("Podium").transform.Cast<Transform>(), t => t.name.StartsWith("GarageCar") && t.gameObject.activeSelf);
     }
 
     [Fact]
