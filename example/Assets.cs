@@ -132,16 +132,16 @@ public static partial class Host
         LoadData();
         foreach (CarInformation car in cars.carList)
         {
-            carPrefabs.Add(GarageCar(car.id));
-            carPrefabs.Add(MatchCar(car.id));
+            menuPrefabs.Add(GarageCar(car.id));
+            gamePrefabs.Add(MatchCar(car.id));
         }
         for (int i = 0; i < levels.levelList.Count; i++) levelCards.Add(LevelCard(i, levels.levelList[i].sceneName == ""));
-        LoadData();
+        GivePrefabs();
         EngineHost.RegisterResource("CarInformationList", cars);
         EngineHost.RegisterResource("LevelInformationList", levels);
     }
 
-    static readonly List<GameObject> carPrefabs = new List<GameObject>(), levelCards = new List<GameObject>();
+    static readonly List<GameObject> menuPrefabs = new List<GameObject>(), gamePrefabs = new List<GameObject>(), levelCards = new List<GameObject>();
 
     /// <summary>
     /// (Re)reads the car and level data into their assets and gives them their prefabs. The game keeps
@@ -149,12 +149,17 @@ public static partial class Host
     /// </summary>
     public static void LoadData()
     {
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "CarInformationList.json")), cars);
-        JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "LevelInformationList.json")), levels);
-        for (int i = 0; i < carPrefabs.Count / 2; i++)
+        foreach (UnityEngine.Object data in new UnityEngine.Object[] { cars, levels })
+            JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", data.GetType().Name + ".json")), data);
+        GivePrefabs();
+    }
+
+    static void GivePrefabs()
+    {
+        for (int i = 0; i < menuPrefabs.Count; i++)
         {
-            cars.carList[i].menuPrefab = carPrefabs[2 * i];
-            cars.carList[i].gamePrefab = carPrefabs[2 * i + 1];
+            cars.carList[i].menuPrefab = menuPrefabs[i];
+            cars.carList[i].gamePrefab = gamePrefabs[i];
         }
         for (int i = 0; i < levelCards.Count; i++) levels.levelList[i].levelItem = levelCards[i];
     }

@@ -173,7 +173,7 @@ public static partial class Host
     {
         DataManagers();
         GameObject rccCamera = Go("RCCCamera");
-        Go("Camera", Go("Pivot", rccCamera.transform).transform, new Vector3(0, 3, -8)).AddComponent<Camera>();
+        Camera camera3D = Go("Camera", Go("Pivot", rccCamera.transform).transform, new Vector3(0, 3, -8)).AddComponent<Camera>();
 
         GameObject canvasObject = Go("Canvas");
         Transform canvas = canvasObject.transform;
@@ -200,7 +200,7 @@ public static partial class Host
 
         Weapon weapon = Go("Weapon").AddComponent<Weapon>();
         weapon.mainRoot = weapon.gameObject;
-        weapon.mainCam3D = GameObject.Find("RCCCamera/Pivot/Camera")?.GetComponent<Camera>();
+        weapon.mainCam3D = camera3D;
         weapon.mainCam2D = dashboard.mainCam2D.GetComponent<Camera>();
 
         HealthSpawnPositions health = Go("HealthSpawn").AddComponent<HealthSpawnPositions>();

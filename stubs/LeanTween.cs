@@ -10,11 +10,8 @@ public class LTDescr
 {
     internal GameObject target;
     internal Action<float> apply;
-    internal Func<Vector3> start;
-    internal Vector3 to;
     internal float from, end, time, delay, elapsed;
     internal LeanTweenType ease = LeanTweenType.linear;
-    bool begun;
 
     public LTDescr setEase(LeanTweenType easeType) { ease = easeType; return this; }
     public LTDescr setDelay(float seconds) { delay = seconds; return this; }
@@ -23,13 +20,6 @@ public class LTDescr
     {
         if (!target) return false;
         if (delay > 0) { delay -= dt; return true; }
-        if (!begun && start != null)
-        {
-            Vector3 s = start();
-            apply = r => target.transform.localScale = s + (to - s) * r;
-            from = 0; end = 1;
-        }
-        begun = true;
         elapsed += dt;
         float t = Math.Min(1f, time <= 0 ? 1f : elapsed / time);
         if (ease == LeanTweenType.easeInOutSine) t = (float)(-(Math.Cos(Math.PI * t) - 1) / 2);
@@ -64,7 +54,14 @@ public static class LeanTween
 
     public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
     {
-        return Add(new LTDescr { target = gameObject, to = to, time = time, start = () => gameObject.transform.localScale });
+        // The scale it starts from is read when the tween begins, after its delay.
+        Vector3? from = null;
+        Action<float> apply = r =>
+        {
+            from = from ?? gameObject.transform.localScale;
+            gameObject.transform.localScale = from.Value + (to - from.Value) * r;
+        };
+        return Add(new LTDescr { target = gameObject, apply = apply, from = 0, end = 1, time = time });
     }
 
     public static LTDescr value(GameObject gameObject, Action<float> callOnUpdate, float from, float to, float time)

@@ -77,6 +77,14 @@ public abstract class GameTest
         car.GetComponent<CarCharacteristics>().dontShoot = true;
     }
 
+    /// <summary>Freezes every bot and returns them.</summary>
+    protected static GameObject[] FreezeBots()
+    {
+        foreach (GameObject bot in Bots) Freeze(bot);
+        return Bots;
+    }
+
+    protected static GameObject[] Bots { get { return Main3D.Instance.carsOnTrack.Skip(1).ToArray(); } }
     protected static GameObject Player { get { return Main3D.Instance.playerCar; } }
     protected static GameObject FirstBot { get { return Main3D.Instance.carsOnTrack[1]; } }
 }

@@ -145,7 +145,7 @@ public class JobTests : GameTest
         Assert.Equal("Player", Player.tag);
         Assert.True(Player.GetComponent<CarCharacteristics>().bigGun.activeSelf);
         Assert.Equal(4, Main3D.Instance.carsOnTrack.Count);
-        Assert.All(Main3D.Instance.carsOnTrack.Skip(1), bot => Assert.Equal("enemie", bot.tag));
+        Assert.All(Bots, bot => Assert.Equal("enemie", bot.tag));
         Assert.True(Find("Scheme1").activeSelf);
         Assert.Equal(3, Find("HealthRoot").transform.childCount);
         Assert.Same(Find("PlayerHealth"), Player.GetComponent<Health>().currentSlider);
@@ -162,7 +162,7 @@ public class JobTests : GameTest
     {
         StartLevel(0, 0, 0);
         GameObject bot = FirstBot;
-        foreach (GameObject car in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(car);
+        FreezeBots();
         bot.transform.position = new Vector3(0, 0, 15);
         Send("FireButton", "OnPress", true);
         Wait(4f);
@@ -208,7 +208,7 @@ public class JobTests : GameTest
     public void Job11_HealthPickupRestoresHealthAndFreesItsSlot()
     {
         StartLevel();
-        foreach (GameObject bot in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(bot);
+        FreezeBots();
         Wait(10.1f);
         HealthRecovery pickup = Object.FindObjectsOfType<HealthRecovery>().Single();
         Assert.False(pickup._position.isEmpty);

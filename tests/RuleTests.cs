@@ -99,7 +99,7 @@ public class RuleTests : GameTest
     public void Health_CountsOnlyThePlayersKillsAndRespawnsThePlayer()
     {
         StartLevel();
-        GameObject[] bots = Main3D.Instance.carsOnTrack.Skip(1).ToArray();
+        GameObject[] bots = Bots;
         bots[0].GetComponent<Health>().TakeDamage(5000f, bots[1]);
         Assert.True(bots[0].GetComponent<Health>().isDestroy);
         Assert.Equal(0, Dashboard.Instance.countEnemiesKill);
@@ -122,7 +122,7 @@ public class RuleTests : GameTest
     public void Bullets_SpentOnesAreReused()
     {
         StartLevel();
-        foreach (GameObject bot in Main3D.Instance.carsOnTrack.Skip(1)) { Freeze(bot); bot.transform.position = new Vector3(50, 0, -50); }
+        foreach (GameObject bot in FreezeBots()) bot.transform.position = new Vector3(50, 0, -50);
         Wait(2.2f);
         Send("FireButton", "OnPress", true);
         Send("FireButton", "OnPress", false);
@@ -140,7 +140,7 @@ public class RuleTests : GameTest
     public void Guns_RPKFiresFourThenReloadsAndMachinegunSpinsUp()
     {
         StartLevel(0, 0, 5);
-        foreach (GameObject bot in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(bot);
+        FreezeBots();
         Send("FireButton", "OnPress", true);
         Wait(2f);
         Assert.Equal(4, Object.FindObjectsOfType<RocketBullet>().Length);
@@ -159,8 +159,8 @@ public class RuleTests : GameTest
     public void Homing_LocksOnlyWithin70UnitsAnd40Degrees()
     {
         StartLevel(0, 0, 9);
-        GameObject[] bots = Main3D.Instance.carsOnTrack.Skip(1).ToArray();
-        foreach (GameObject bot in bots) { Freeze(bot); bot.transform.position = new Vector3(0, 0, -60); }
+        GameObject[] bots = FreezeBots();
+        foreach (GameObject bot in bots) bot.transform.position = new Vector3(0, 0, -60);
         SelfGuidedWeapon guided = Player.GetComponent<CarCharacteristics>().selfGuidedRocket.GetComponent<SelfGuidedWeapon>();
         Image aim = Find("Aim").GetComponent<Image>();
 
@@ -186,7 +186,7 @@ public class RuleTests : GameTest
     {
         StartLevel();
         GameObject bot = FirstBot;
-        foreach (GameObject other in Main3D.Instance.carsOnTrack.Skip(2)) { Freeze(other); other.transform.position = new Vector3(50, 0, -50); }
+        foreach (GameObject other in Bots.Skip(1)) { Freeze(other); other.transform.position = new Vector3(50, 0, -50); }
         bot.GetComponent<RCC_CarControllerV3>().KillEngine();
         bot.transform.position = new Vector3(0, 0, 20);
         bot.transform.rotation = Quaternion.LookRotation(Vector3.back);
@@ -214,7 +214,7 @@ public class RuleTests : GameTest
     {
         StartLevel(0, car, weapon);
         GameObject bot = FirstBot;
-        foreach (GameObject other in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(other);
+        FreezeBots();
         bot.transform.position = new Vector3(0, 0, 5);
         Wait(1f);
         float armor = bot.GetComponent<CarCharacteristics>().armor;
@@ -232,7 +232,7 @@ public class RuleTests : GameTest
     {
         StartLevel(0, 1, 10);
         GameObject bot = FirstBot;
-        foreach (GameObject other in Main3D.Instance.carsOnTrack.Skip(1)) Freeze(other);
+        FreezeBots();
         bot.GetComponent<RCC_CarControllerV3>().StartEngine();
         bot.transform.position = new Vector3(0, 0, 10);
         Send("FireButton", "OnPress", true);

@@ -260,13 +260,13 @@ namespace UnityEngine
         public static void Run(float seconds) { for (double end = Time.timeAsDouble + seconds - 1e-9; Time.timeAsDouble < end;) Engine.Frame(); }
         public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
         public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
-        /// <summary>Sends a message to every component of the object; false when none has the method.</summary>
         /// <summary>A live object by name or path, active or not; an active one first.</summary>
         public static GameObject Find(string name)
         {
             GameObject[] all = Engine.live.Where(g => g.name == name || g.transform.parent != null && g.transform.parent.name + "/" + g.name == name).ToArray();
             return all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
         }
+        /// <summary>Sends a message to every component of the object; false when none has the method.</summary>
         public static bool Send(GameObject target, string method, object arg) { return Engine.Send(target, method, arg, arg != null); }
     }
 }

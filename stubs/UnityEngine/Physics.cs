@@ -70,13 +70,13 @@ namespace UnityEngine
         internal static void Step()
         {
             List<Collider> cols = Live();
+            List<Rigidbody> bodies = cols.Select(c => c.attachedRigidbody).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cols.Count; i++)
                 for (int j = i + 1; j < cols.Count; j++)
                 {
                     Collider a = cols[i], b = cols[j];
-                    Rigidbody ra = a.attachedRigidbody;
-                    if (ra && ra == b.attachedRigidbody) continue;
+                    if (bodies[i] && bodies[i] == bodies[j]) continue;
                     if (Vector3.Distance(a.transform.position, b.transform.position) > a.radius + b.radius) continue;
                     now.Add((a, b));
                     if (!a.Live || !b.Live) continue;
