@@ -13,7 +13,7 @@ public static partial class Host
         SceneManager.LoadScene("StartScene");
         for (int i = 0; i < 600 && SceneManager.GetActiveScene().name != "MainMenu"; i++) EngineHost.Frame();
         EngineHost.Run(0.5f);
-        Console.WriteLine("> garage ready; commands: <object> <method> [argument], wait <seconds>, axis <name> <value>, screen, quit");
+        Console.WriteLine("> garage ready; commands: <object> <method> [argument], wait <seconds>, axis <name> <value>, set <object> [value], screen, quit");
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
             Command(line.Trim());
@@ -33,11 +33,21 @@ public static partial class Host
         {
             EngineHost.Run(seconds);
         }
-        else if (word[0] == "axis" && word.Length == 3 && float.TryParse(word[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float value))
+        else if (word[0] == "axis" && word.Length >= 3 && float.TryParse(word[word.Length - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float value))
         {
-            EngineHost.SetAxis(word[1], value);
+            EngineHost.SetAxis(string.Join(" ", word, 1, word.Length - 2), value);
         }
-        else if (word.Length < 2 || word.Length > 3 || word[0] == "wait" || word[0] == "axis")
+        else if (word[0] == "set" && word.Length >= 2)
+        {
+            GameObject target = EngineHost.Find(word[1]);
+            string rest = string.Join(" ", word, 2, word.Length - 2);
+            if (target == null) Console.WriteLine("  no object " + word[1]);
+            else if (target.GetComponent<Slider>() != null && float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float number)) target.GetComponent<Slider>().value = number;
+            else if (target.GetComponent<InputField>() != null) target.GetComponent<InputField>().text = rest;
+            else Console.WriteLine("  " + word[1] + " takes no value " + rest);
+            EngineHost.Frame();
+        }
+        else if (word.Length < 2 || word.Length > 3 || word[0] == "wait" || word[0] == "axis" || word[0] == "set")
         {
             Console.WriteLine("  unknown command");
         }

@@ -106,15 +106,15 @@ public static partial class Host
 
         LevelChange levels = Go("LevelChange", canvas).AddComponent<LevelChange>();
         ui.m_LevelWindow = levels;
-        levels.playLabel = Label("PlayLabel", canvas);
-        levels.playLabelInLevelChange = Label("PlayLevelLabel", levels.transform);
+        levels.playLabel = Label("PlayLabel", canvas, "Play");
+        levels.playLabelInLevelChange = Label("PlayLevelLabel", levels.transform, "Play");
         levels.backLabel = Label("BackLabel", levels.transform);
         levels.discriptionLabel = Label("Description", levels.transform);
         levels.levelItemsRoot = Go("LevelItems", levels.transform);
         levels.playBTNImage = Img("PlayLevelBTN", levels.transform).gameObject;
 
         Settings settings = Go("Settings", canvas, false).AddComponent<Settings>();
-        settings.settingsLabel = Label("SettingsLabel", canvas);
+        settings.settingsLabel = Label("SettingsLabel", canvas, "Settings");
         settings.settingsMain = Label("SettingsTitle", settings.transform);
         settings.restoreLabel = Label("RestoreLabel", settings.transform);
         settings.musicLabel = Label("MusicLabel", settings.transform);
@@ -153,7 +153,7 @@ public static partial class Host
         noAds.disc1Label = Label("Offer1", noAds.transform);
         noAds.disc2Label = Label("Offer2", noAds.transform);
         noAds.disc3Label = Label("Offer3", noAds.transform);
-        noAds.cancelLabel = Label("CancelLabel", noAds.transform);
+        noAds.cancelLabel = Label("CancelLabel", noAds.transform, "Cancel");
         noAds.image = Img("OfferImage", noAds.transform).gameObject;
 
         Go("Cheat", canvas).AddComponent<Cheat>();
