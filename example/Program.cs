@@ -29,11 +29,11 @@ public static partial class Host
         {
             foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>()) Console.WriteLine("  " + text.name + ": " + text.text);
         }
-        else if (word[0] == "wait" && word.Length == 2 && float.TryParse(word[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds))
+        else if (word[0] == "wait" && word.Length == 2 && Number(word[1], out float seconds))
         {
             EngineHost.Run(seconds);
         }
-        else if (word[0] == "axis" && word.Length >= 3 && float.TryParse(word[word.Length - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float value))
+        else if (word[0] == "axis" && word.Length >= 3 && Number(word[word.Length - 1], out float value))
         {
             EngineHost.SetAxis(string.Join(" ", word, 1, word.Length - 2), value);
         }
@@ -42,7 +42,7 @@ public static partial class Host
             GameObject target = EngineHost.Find(word[1]);
             string rest = string.Join(" ", word, 2, word.Length - 2);
             if (target == null) Console.WriteLine("  no object " + word[1]);
-            else if (target.GetComponent<Slider>() != null && float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float number)) target.GetComponent<Slider>().value = number;
+            else if (target.GetComponent<Slider>() != null && Number(rest, out float number)) target.GetComponent<Slider>().value = number;
             else if (target.GetComponent<InputField>() != null) target.GetComponent<InputField>().text = rest;
             else Console.WriteLine("  " + word[1] + " takes no value " + rest);
             EngineHost.Frame();
@@ -58,5 +58,10 @@ public static partial class Host
             else if (!EngineHost.Send(target, word[1], word.Length == 3 ? word[2] : null)) Console.WriteLine("  " + word[0] + " has no method " + word[1]);
             else EngineHost.Frame();
         }
+    }
+
+    static bool Number(string text, out float value)
+    {
+        return float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
     }
 }
