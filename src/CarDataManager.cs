@@ -88,8 +88,14 @@ public class CarDataManager : MonoBehaviour
     private void Load(string savedData)
     {
         // The saved list replaces carList whole. Cars added to the asset later are not picked up
-        // while CarData exists.
+        // while CarData exists. The prefabs were saved as this session's object ids, so they are
+        // taken from the asset again.
         JsonUtility.FromJsonOverwrite(savedData, this);
+        for (int i = 0; i < carList.Count && i < CarInformation.carList.Count; i++)
+        {
+            carList[i].menuPrefab = CarInformation.carList[i].menuPrefab;
+            carList[i].gamePrefab = CarInformation.carList[i].gamePrefab;
+        }
     }
 
     void SaveCarInfo()

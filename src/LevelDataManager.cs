@@ -79,7 +79,13 @@ public class LevelDataManager : MonoBehaviour
 
     private void Load(string savedData)
     {
+        // The level items were saved as this session's object ids, so they are taken from the asset
+        // again.
         JsonUtility.FromJsonOverwrite(savedData, this);
+        for (int i = 0; i < levelList.Count && i < levelInformation.levelList.Count; i++)
+        {
+            levelList[i].levelItem = levelInformation.levelList[i].levelItem;
+        }
     }
 
     void SaveLevelInfo()
@@ -108,7 +114,7 @@ public class LevelDataManager : MonoBehaviour
     {
         if (_id < levelList.Count)
         {
-            levelList[_id].isPassLevel = false;
+            levelList[_id].isPassLevel = true;
         }
         SaveLevelInfo();
     }

@@ -16,7 +16,7 @@ public class Prefs : MonoBehaviour
     public static string soundVolume = "soundVolume";
     public static string musicVolume = "musicVolume";
     public static string typeMainWeapon = "typeMainWeapon";
-    public static string typeSecondWeapon = "typeMainWeapon";
+    public static string typeSecondWeapon = "typeSecondWeapon";
     public static string iapDescription = "no ads";
     public static string iapID_Google = "no ads";
     public static string iapID_ios = "no ads";

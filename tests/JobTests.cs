@@ -114,7 +114,9 @@ public class JobTests : GameTest
 
         LevelDataManager.Instance.UnlockLevel(1);
         LevelDataManager.Instance.PassedLevel(0);
-        Assert.False(JsonUtility.FromJson<LevelInformationList>(PlayerPrefs.GetString("LevelData")).levelList[1].isLockLevel);
+        LevelInformationList levels = JsonUtility.FromJson<LevelInformationList>(PlayerPrefs.GetString("LevelData"));
+        Assert.False(levels.levelList[1].isLockLevel);
+        Assert.True(levels.levelList[0].isPassLevel);
     }
 
     [Fact]

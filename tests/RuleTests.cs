@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -30,9 +31,15 @@ public class RuleTests : GameTest
     {
         StartGame();
         PlayerPrefs.SetString("CarData", PlayerPrefs.GetString("CarData").Replace("Rhino", "Saved").Replace("\"Viper\",\"isLock\":true", "\"Bought\",\"isLock\":false"));
+        // An earlier session's object ids name no object in this one.
+        foreach (string key in new[] { "CarData", "LevelData" })
+            PlayerPrefs.SetString(key, Regex.Replace(PlayerPrefs.GetString(key), "\"instanceID\":\\d+", "\"instanceID\":0"));
         Host.LoadData();
         Load("MainMenu");
         Assert.Equal("Saved", Text("CarName"));
+        Assert.Single(Find("Podium").transform.Cast<Transform>(), t => t.name.StartsWith("GarageCar") && t.gameObject.activeSelf);
+        Send("LevelChange", "OpenChangeLevel");
+        Assert.Contains("LevelName: Desert", Screen());
         Send("MainMenu", "NextCar");
         Assert.Equal("Bought", Text("CarName"));
         Assert.False(Find("LockIcon").activeSelf);
