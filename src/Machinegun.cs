@@ -28,7 +28,7 @@ public class Machinegun : Gun
             bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
             // Spread jitters x and y by up to ±dispersion degrees around startRotation, ±1.5 by
             // default.
-            activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localRotation.z);
+            activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
 
             Weapon.Instance.ShotGun(activeGun.gameObject, bulletPrefab, _parent.gameObject);
         }

@@ -34,7 +34,7 @@ public class SpecialCar5 : Gun
                 bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
                 // Each pellet gets its own random yaw and pitch within ±dispersion around
                 // startRotation. The muzzle transform is rotated before Weapon copies its pose.
-                activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localRotation.z);
+                activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
                 Weapon.Instance.ShotGun(activeGun.gameObject, bulletPrefab, _parent.gameObject);
             }
             // The second muzzle repeats the same spread using its own transform.
@@ -44,7 +44,7 @@ public class SpecialCar5 : Gun
                 bulletPrefab.GetComponent<bullet>().strenghtBullet = strenghtBullet;
                 bulletPrefab.GetComponent<bullet>().damageBullet = damageBullet;
                 bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
-                bulletStartSecondPosition.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), bulletStartSecondPosition.localRotation.z);
+                bulletStartSecondPosition.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), bulletStartSecondPosition.localEulerAngles.z);
 
                 Weapon.Instance.ShotGun(bulletStartSecondPosition.gameObject, bulletPrefab, _parent.gameObject);
             }

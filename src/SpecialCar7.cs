@@ -15,12 +15,12 @@ public class SpecialCar7 : Gun
 
         if (bulletPrefab)
         {
-            // Stats are set on the prefab, so only newly instantiated bullets pick them up.
+            // Stats are set on the prefab, and Weapon passes them on to the bullet it fires.
             bulletPrefab.GetComponent<bullet>().speed = speedBullet;
             bulletPrefab.GetComponent<bullet>().strenghtBullet = strenghtBullet;
             bulletPrefab.GetComponent<bullet>().damageBullet = damageBullet;
             bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
-            activeGun.localRotation = Quaternion.Euler(startRotation.x + UnityEngine.Random.Range(-dispersion, dispersion), startRotation.y + UnityEngine.Random.Range(-dispersion, dispersion), activeGun.localRotation.z);
+            activeGun.localRotation = Quaternion.Euler(startRotation.x + UnityEngine.Random.Range(-dispersion, dispersion), startRotation.y + UnityEngine.Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
             Weapon.Instance.ShotGun(activeGun.gameObject, bulletPrefab, _parent.gameObject);
             // The prefab values are written again for the second barrel.
             bulletPrefab.GetComponent<bullet>().speed = speedBullet;
@@ -28,7 +28,7 @@ public class SpecialCar7 : Gun
             bulletPrefab.GetComponent<bullet>().damageBullet = damageBullet;
             bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
             // The second muzzle gets its own random spread before firing.
-            bulletStartSecondPosition.localRotation = Quaternion.Euler(startRotation.x + UnityEngine.Random.Range(-dispersion, dispersion), startRotation.y + UnityEngine.Random.Range(-dispersion, dispersion), bulletStartSecondPosition.localRotation.z);
+            bulletStartSecondPosition.localRotation = Quaternion.Euler(startRotation.x + UnityEngine.Random.Range(-dispersion, dispersion), startRotation.y + UnityEngine.Random.Range(-dispersion, dispersion), bulletStartSecondPosition.localEulerAngles.z);
 
             Weapon.Instance.ShotGun(bulletStartSecondPosition.gameObject, bulletPrefab, _parent.gameObject);
 

@@ -18,6 +18,8 @@ public class Weapon : MonoBehaviour
 
 
     public List<GameObject> BarObject = new List<GameObject>();
+    // The prefab each pooled bullet was made from, at the same index as BarObject.
+    List<GameObject> BarPrefab = new List<GameObject>();
     void Awake()
     {
         // The first instance wins. Later instances do not replace it.
@@ -29,32 +31,37 @@ public class Weapon : MonoBehaviour
     public void ShotGun(GameObject bulletStartPosition, GameObject _bulletPrefab, GameObject _car)
     {        
         // obj() runs twice here, and both calls return the same bullet.
-        if (obj())
-        Bar = obj();
+        if (obj(_bulletPrefab))
+        Bar = obj(_bulletPrefab);
         else
         {
             Quaternion qua = bulletStartPosition.transform.rotation;
         // New bullets are added to the pool so they can be reused later.
         Bar = Instantiate(_bulletPrefab, bulletStartPosition.transform.position, qua);        
         BarObject.Add(Bar);
+        BarPrefab.Add(_bulletPrefab);
         }
         
         // A reused bullet must be moved to the muzzle, because it keeps its last pose.
         Bar.transform.position = bulletStartPosition.transform.position;
         Bar.transform.rotation = bulletStartPosition.transform.rotation;        
         Bar.GetComponent<BulletMain>().car = _car;
+        // The gun has just set its speed and damage on the prefab; a reused bullet takes them too.
+        Bar.GetComponent<BulletMain>().speed = _bulletPrefab.GetComponent<BulletMain>().speed;
+        Bar.GetComponent<BulletMain>().strenghtBullet = _bulletPrefab.GetComponent<BulletMain>().strenghtBullet;
+        Bar.GetComponent<BulletMain>().damageBullet = _bulletPrefab.GetComponent<BulletMain>().damageBullet;
         // The bullet is activated last, after its pose and owner are set.
         Bar.SetActive(true);
     }
     /// <summary>
-    /// Returns the first pooled object with a bullet component whose isReady is false, or null to
-    /// make the pool grow.
+    /// Returns the first pooled object made from _bulletPrefab with a bullet component whose isReady
+    /// is false, or null to make the pool grow.
     /// </summary>
-    GameObject obj()
+    GameObject obj(GameObject _bulletPrefab)
     {
         for (int i = 0; i < BarObject.Count; i++)
         {
-            if (BarObject[i].GetComponent<bullet>())
+            if (BarObject[i].GetComponent<bullet>() && BarPrefab[i] == _bulletPrefab)
             {
                 if (!BarObject[i].GetComponent<bullet>().isReady)
                 {

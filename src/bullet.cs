@@ -47,15 +47,14 @@ public class bullet : BulletMain {
 
     private void OnTriggerEnter(Collider collision)
     {
-        // Contacts on layer 10 are ignored completely: no spark, no damage, and the bullet keeps
-        // flying.
-        if (collision.gameObject.layer != 10)
+        // Contacts on layer 10 and with the shooter's own car, root or child, are ignored
+        // completely: no spark, no damage, and the bullet keeps flying.
+        if (collision.gameObject.layer != 10 && collision.gameObject != car && (collision.GetComponent<FindParent>() == null || collision.GetComponent<FindParent>()._parent != car))
         {
             if (collision.gameObject.tag == "enemie" || collision.gameObject.tag == "Player")
             {
                 // A child collider without CarCharacteristics sends damage and push to its car
-                // root through FindParent, and the shooter's own car is skipped. Otherwise the hit
-                // object itself must carry Health.
+                // root through FindParent. Otherwise the hit object itself must carry Health.
                 if (collision.gameObject.GetComponent<CarCharacteristics>() == null && collision.gameObject != car.gameObject )
                 {
                     if (collision.GetComponent<FindParent>() != null)

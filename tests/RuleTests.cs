@@ -134,12 +134,21 @@ public class RuleTests : GameTest
         Send("FireButton", "OnPress", true);
         Send("FireButton", "OnPress", false);
         int pooled = Weapon.Instance.BarObject.Count;
-        Assert.Single(Object.FindObjectsOfType<bullet>());
+        bullet shot = Object.FindObjectsOfType<bullet>().Single();
+        // Its own car's body does not stop it or take damage.
+        float armor = Player.GetComponent<CarCharacteristics>().armor;
+        shot.transform.position = Player.transform.position - Player.transform.forward * 2f;
+        EngineHost.Frame();
+        Assert.True(shot.gameObject.activeSelf);
+        Assert.Equal(armor, Player.GetComponent<CarCharacteristics>().armor);
         Wait(2.2f);
         Assert.Empty(Object.FindObjectsOfType<bullet>());
+        // The big gun reuses the spent bullet with its own damage.
+        Send("WeaponBTN1", "ChangeWeapon");
         Send("FireButton", "OnPress", true);
         Send("FireButton", "OnPress", false);
-        Assert.Single(Object.FindObjectsOfType<bullet>());
+        Assert.Same(shot, Object.FindObjectsOfType<bullet>().Single());
+        Assert.Equal(Player.GetComponent<CarCharacteristics>().bigGun.GetComponent<Gun>().damageBullet, shot.damageBullet);
         Assert.Equal(pooled, Weapon.Instance.BarObject.Count);
     }
 
