@@ -34,14 +34,15 @@ public class AI_myController : MonoBehaviour
             {
                 GetComponent<RCC_AICarController>().targetChase = Main3D.Instance.playerCar.transform;
             }
-            if (GetComponent<RCC_AICarController>().targetChase == gameObject.transform || target == oldTarget) // then again if same target
+            target = GetComponent<RCC_AICarController>().targetChase;
+            if (target == gameObject.transform || target == oldTarget) // then again if same target
             {
                 FindTarget();
                 return;
             }
             else
             {
-                target = oldTarget;
+                oldTarget = target;
                 target = null;
             }
         }

@@ -14,7 +14,7 @@ public class BigGun :Gun
             bulletPrefab.GetComponent<bullet>().damageBullet = _parent.GetComponent<CarCharacteristics>().activeDamage;
             bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
 
-            activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localRotation.z);
+            activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
           
            
             Weapon.Instance.ShotGun(activeGun.gameObject, bulletPrefab, _parent.gameObject);
@@ -56,11 +56,19 @@ public class BigGun :Gun
                         Shot();
                         CreateFlashes();
                     }
+                    else
+                    {
+                        DestroyFlashes();
+                    }
                 }
                 else
                 {
                     DestroyFlashes();
                 }
+            }
+            else
+            {
+                DestroyFlashes();
             }
         }
 

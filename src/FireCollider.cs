@@ -29,7 +29,8 @@ public class FireCollider : MonoBehaviour {
     {
 
         // For bots, canFire follows the last collider touched: true for a live car, false for
-        // anything else. Firegun reads it to drive the flames.
+        // anything else, a destroyed car or a collider leaving. Firegun reads it to drive the
+        // flames.
         if ((car.GetComponent<CarCharacteristics>().isBot))
         {    
             if (col.tag == "enemie" || col.tag == "Player")
@@ -39,6 +40,10 @@ public class FireCollider : MonoBehaviour {
                     canFire = true;
 
                     col.GetComponent<FindParent>()._parent.GetComponent<Health>().TakeDamage(car.GetComponent<CarCharacteristics>().activeDamage, car);
+                }
+                else
+                {
+                    canFire = false;
                 }
                
             }
@@ -61,6 +66,11 @@ public class FireCollider : MonoBehaviour {
 
         }
 
+    }
+
+    private void OnTriggerExit(Collider col)
+    {
+        canFire = false;
     }
 
 }

@@ -23,7 +23,7 @@ public class Minigun : Gun
 
                 bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
                 // Spread: ±dispersion degrees on x and y around startRotation.
-                activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localRotation.z);
+                activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
 
                 Weapon.Instance.ShotGun(activeGun.gameObject, bulletPrefab, _parent.gameObject);
             }
@@ -70,19 +70,21 @@ public class Minigun : Gun
                         Shot();
                         CreateFlashes();
                     }
+                    else
+                    {
+                        DestroyFlashes();
+                    }
 
                 }
                 else
                 {
-                    // Flashes stop only when a non-car is hit. A destroyed car or no hit leaves
-                    // them as they were.
                     DestroyFlashes();
                 }
 
             }
             else
             {
-
+                DestroyFlashes();
             }
         }
 

@@ -201,22 +201,63 @@ public class RuleTests : GameTest
     public void Combat_BotsShootThePlayerAndFlashesFollowTheButton()
     {
         StartLevel();
-        GameObject bot = FirstBot;
-        foreach (GameObject other in Bots.Skip(1)) { Freeze(other); other.transform.position = new Vector3(50, 0, -50); }
-        bot.GetComponent<RCC_CarControllerV3>().KillEngine();
-        bot.transform.position = new Vector3(0, 0, 20);
-        bot.transform.rotation = Quaternion.LookRotation(Vector3.back);
-        typeof(CarCharacteristics).GetMethod("ChangeMainWeaponOnBot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bot.GetComponent<CarCharacteristics>(), new object[] { 0 });
+        GameObject bot = BotFacingThePlayer(20, 1);
         float armor = Player.GetComponent<CarCharacteristics>().armor;
         Wait(1f);
         Assert.True(Player.GetComponent<CarCharacteristics>().armor < armor);
         Assert.Equal(0, Dashboard.Instance.countEnemiesKill);
+        GameObject botFlash = bot.GetComponent<CarCharacteristics>().bigGun.GetComponent<BigGun>().curentFlashes;
+        Assert.True(botFlash.activeSelf);
+        Player.transform.position = new Vector3(-50, 0, 50);
+        EngineHost.Frame();
+        Assert.False(botFlash.activeSelf);
+        Player.transform.position = Vector3.zero;
 
         GameObject flash = Player.GetComponent<CarCharacteristics>().minigun.GetComponent<Minigun>().curentFlashes;
         Send("FireButton", "OnPress", true);
         Assert.True(flash.activeSelf);
         Send("FireButton", "OnPress", false);
         Assert.False(flash.activeSelf);
+    }
+
+    [Fact]
+    public void Bots_FlamesStopWhenTheTargetLeaves()
+    {
+        StartLevel();
+        GameObject bot = BotFacingThePlayer(8, 3);
+        Wait(0.5f);
+        AudioSource flames = bot.GetComponent<CarCharacteristics>().firegun.GetComponent<Firegun>().firegunSource;
+        Assert.True(flames.isPlaying);
+        Player.transform.position = new Vector3(-50, 0, 50);
+        Wait(0.1f);
+        Assert.False(flames.isPlaying);
+    }
+
+    [Fact]
+    public void Bots_ChaseOtherCarsAsWellAsThePlayer()
+    {
+        StartLevel();
+        GameObject bot = FirstBot;
+        RCC_AICarController ai = bot.GetComponent<RCC_AICarController>();
+        bool chasedABot = false;
+        for (int i = 0; i < 200 && !chasedABot; i++)
+        {
+            bot.GetComponent<AI_myController>().FindTarget();
+            chasedABot = Bots.Any(other => other != bot && other.transform == ai.targetChase);
+        }
+        Assert.True(chasedABot);
+    }
+
+    /// <summary>The first bot, its engine off, facing the player from the distance ahead with the bot weapon; the others frozen far off.</summary>
+    static GameObject BotFacingThePlayer(float distance, int weapon)
+    {
+        GameObject bot = FirstBot;
+        foreach (GameObject other in Bots.Skip(1)) { Freeze(other); other.transform.position = new Vector3(50, 0, -50); }
+        bot.GetComponent<RCC_CarControllerV3>().KillEngine();
+        bot.transform.position = new Vector3(0, 0, distance);
+        bot.transform.rotation = Quaternion.LookRotation(Vector3.back);
+        typeof(CarCharacteristics).GetMethod("ChangeMainWeaponOnBot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bot.GetComponent<CarCharacteristics>(), new object[] { weapon });
+        return bot;
     }
 
     [Theory]
