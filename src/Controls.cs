@@ -44,23 +44,35 @@ public class Controls : MonoBehaviour
         }
 
 
-        // Only ids 0 and 1 set the flags. Any other id keeps the previous flag values.
-        switch (_typeControlObject)
+        // The flags come from the scheme's typeControl, as in ChangeControl.
+        switch (controlsList[_typeControlObject].GetComponent<TypeControls>().currentTypeControl)
         {
-            case 0:
+            case typeControl.joisticLeft:
+            case typeControl.joisticRight:
+            case typeControl.joysticStatic:
                 isJoistick = true;
                 autoshot = false;
                 autogas = false;
                 break;
-            case 1:
+            case typeControl.buttonsSimple:
                 isJoistick = false;
                 autoshot = false;
                 autogas = false;
                 break;
-
+            case typeControl.buttonsAutoShot:
+                isJoistick = false;
+                autoshot = true;
+                autogas = false;
+                break;
+            case typeControl.buttonAutogas:
+                isJoistick = false;
+                autoshot = false;
+                autogas = true;
+                break;
         }
 
-        // The choice is saved before the scheme is shown.
+        // The choice is saved before the scheme is shown, and cycling goes on from it.
+        currentControl = _typeControlObject;
         Prefs.SetIntPrefs(Prefs.activeControl, _typeControlObject);
         controlsList[_typeControlObject].SetActive(true);
         // Dashboard labels are redirected to the labels inside the active scheme.
@@ -82,8 +94,7 @@ public class Controls : MonoBehaviour
             controlsList[i].SetActive(false);
         }
 
-        // currentControl is not changed by ChangeControlOnPauseId, so cycling continues from this
-        // class's own counter.
+        // currentControl is the scheme last shown, here or by ChangeControlOnPauseId.
         currentControl++;
         if (currentControl > controlsList.Count - 1)
         {

@@ -134,6 +134,10 @@ public class Health : MonoBehaviour
                 }
             }
         }
+        else
+        {
+            resetTime = 0;
+        }
     }
     void RespawnBot()
     {

@@ -118,6 +118,8 @@ public class SelfGuidedWeapon : Gun
                     {
                         ChangeTarget(SingleTarget);
                     }                   
+                    // One target a frame, so the timer grows once a frame however many are in sight.
+                    break;
                 }
             }
         }

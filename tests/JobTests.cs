@@ -140,7 +140,7 @@ public class JobTests : GameTest
     [Fact]
     public void Job08_MatchSetsUpTheCarsWeaponsAndSchemes()
     {
-        PlayerPrefs.SetInt(Prefs.activeControl, 1);
+        PlayerPrefs.SetInt(Prefs.activeControl, 2);
         StartLevel(0, 2, 1);
         Wait(0.5f);
         Assert.Equal("Car2", Player.name);
@@ -148,15 +148,15 @@ public class JobTests : GameTest
         Assert.True(Player.GetComponent<CarCharacteristics>().bigGun.activeSelf);
         Assert.Equal(4, Main3D.Instance.carsOnTrack.Count);
         Assert.All(Bots, bot => Assert.Equal("enemie", bot.tag));
-        Assert.True(Find("Scheme1").activeSelf);
+        Assert.True(Find("Scheme2").activeSelf);
+        Assert.True(Controls.autoshot);
         Assert.Equal(3, Find("HealthRoot").transform.childCount);
         Assert.Same(Find("PlayerHealth"), Player.GetComponent<Health>().currentSlider);
 
         Send("Controls", "ChangeControl");
-        Assert.True(Find("Scheme1").activeSelf);
-        Send("Controls", "ChangeControl");
-        Assert.True(Find("Scheme2").activeSelf);
-        Assert.Same(Find("Scheme2/Timer").GetComponent<Text>(), Dashboard.Instance.activeTimerLabel);
+        Assert.True(Find("Scheme3").activeSelf);
+        Assert.False(Controls.autoshot);
+        Assert.Same(Find("Scheme3/Timer").GetComponent<Text>(), Dashboard.Instance.activeTimerLabel);
     }
 
     [Fact]

@@ -180,6 +180,12 @@ public class RuleTests : GameTest
         SelfGuidedWeapon guided = Player.GetComponent<CarCharacteristics>().selfGuidedRocket.GetComponent<SelfGuidedWeapon>();
         Image aim = Find("Aim").GetComponent<Image>();
 
+        // Two in sight lock no sooner than one.
+        bots[0].transform.position = new Vector3(0, 0, 40);
+        bots[1].transform.position = new Vector3(5, 0, 40);
+        Wait(2.5f);
+        Assert.Same(AIMPosition.Instance.deafaultTarget, aim.sprite);
+        bots[1].transform.position = new Vector3(0, 0, -60);
         bots[0].transform.position = new Vector3(0, 0, 75);
         Wait(4.5f);
         Assert.Null(guided.SingleTarget);
@@ -329,21 +335,36 @@ public class RuleTests : GameTest
         StartLevel();
         Controls controls = Find("Controls").GetComponent<Controls>();
         Assert.True(Controls.isJoistick);
-        controls.ChangeControlOnPauseId(1);
-        Assert.False(Controls.isJoistick);
-        Assert.Equal(1, PlayerPrefs.GetInt(Prefs.activeControl));
-        Assert.Equal(1.1f, Find("ControlBTN1").transform.localScale.x, 3);
         controls.ChangeControlOnPauseId(3);
         Assert.False(Controls.isJoistick);
+        Assert.Equal(3, PlayerPrefs.GetInt(Prefs.activeControl));
+        Assert.Equal(1.1f, Find("ControlBTN3").transform.localScale.x, 3);
         Assert.True(Find("Scheme3").activeSelf);
-        Assert.False(Find("Scheme1").activeSelf);
-        controls.ChangeControl();
-        controls.ChangeControl();
-        Assert.True(Controls.autoshot);
-        controls.ChangeControl();
+        Assert.False(Find("Scheme0").activeSelf);
         controls.ChangeControl();
         Assert.True(Controls.autogas);
-        Assert.False(Controls.autoshot);
+        controls.ChangeControl();
+        Assert.True(Controls.isJoistick);
+        Assert.False(Controls.autogas);
+        controls.ChangeControl();
+        Assert.True(Find("Scheme0").activeSelf);
+    }
+
+    [Fact]
+    public void Health_OnlyFiveSecondsOnTheSideInARowResetTheCar()
+    {
+        StartLevel();
+        FreezeBots();
+        Quaternion side = Quaternion.Euler(0, 0, 90);
+        Player.transform.rotation = side;
+        Wait(3f);
+        Player.transform.rotation = Quaternion.identity;
+        Wait(0.1f);
+        Player.transform.rotation = side;
+        Wait(3f);
+        Assert.Equal(90f, Player.transform.eulerAngles.z, 2);
+        Wait(2.1f);
+        Assert.Equal(0f, Player.transform.eulerAngles.z, 2);
     }
 
     [Fact]
