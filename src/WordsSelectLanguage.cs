@@ -39,10 +39,15 @@ public class WordsSelectLanguage : MonoBehaviour
 
     /// <summary>
     /// Runs in Awake so Words has a language before any Start reads texts. single points at the
-    /// last instance to wake.
+    /// first instance to wake; one woken by a later load of the start scene is destroyed.
     /// </summary>
     void Awake()
     {
+        if (single != null && single != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(this.gameObject);
         single = this;
         deviceLanguage = Application.systemLanguage;
