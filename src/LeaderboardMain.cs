@@ -68,7 +68,7 @@ public class LeaderboardMain : PopupBase {
 		
 		// Example: player at id 19 in a 40-row list gives 20/40 = 0.5, so the scroll lands at 0.5
 		// from the top.
-		float normalizePosition = (float)(playerItem.GetComponent<LeaderboardItem>().id + 1)/(float)_tmpList.Count;
+		float normalizePosition = (float)(playerItem.GetComponent<LeaderboardItem>().id + 1)/_tmpList.Count;
 		
 		// The first eight rows are visible without scrolling, so the list stays pinned to the top.
 		if (playerItem.GetComponent<LeaderboardItem>().id < 8){
@@ -114,7 +114,7 @@ public class LeaderboardMain : PopupBase {
 		int id = 0;
 		foreach (var item in sortList){
 			
-			GameObject itm = Instantiate(leaderboardItemPrefab, leaderboardList.transform.localPosition, Quaternion.identity, leaderboardList.transform) as GameObject;
+			GameObject itm = Instantiate(leaderboardItemPrefab, leaderboardList.transform.localPosition, Quaternion.identity, leaderboardList.transform);
 			itm.transform.parent = leaderboardList.transform;
 			
 			itm.GetComponent<LeaderboardItem>().id = id;

@@ -37,7 +37,7 @@ public class LevelChange : PopupBase {
 		
 		print(LevelDataManager.Instance.levelList.Count);
 		for (int i = 0; i < LevelDataManager.Instance.levelList.Count; i++){
-			GameObject tmp = Instantiate(LevelDataManager.Instance.levelList[i].levelItem) as GameObject;
+			GameObject tmp = Instantiate(LevelDataManager.Instance.levelList[i].levelItem);
 			tmp.transform.parent = levelItemsRoot.transform;
 			tmp.transform.localScale = Vector2.one;
 		}

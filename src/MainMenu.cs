@@ -99,7 +99,7 @@ public class MainMenu : MonoBehaviour {
 		
 		for (int i=0; i < CarDataManager.Instance.carList.Count; i++){
 
-			GameObject tmp = Instantiate(CarDataManager.Instance.carList[i].menuPrefab) as GameObject;
+			GameObject tmp = Instantiate(CarDataManager.Instance.carList[i].menuPrefab);
 			tmp.transform.parent = carGarageRoot;
 			tmp.transform.localScale = Vector3.one;
 			

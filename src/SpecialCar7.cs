@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -20,7 +19,7 @@ public class SpecialCar7 : Gun
             bulletPrefab.GetComponent<bullet>().strenghtBullet = strenghtBullet;
             bulletPrefab.GetComponent<bullet>().damageBullet = damageBullet;
             bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
-            activeGun.localRotation = Quaternion.Euler(startRotation.x + UnityEngine.Random.Range(-dispersion, dispersion), startRotation.y + UnityEngine.Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
+            activeGun.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), activeGun.localEulerAngles.z);
             Weapon.Instance.ShotGun(activeGun.gameObject, bulletPrefab, _parent.gameObject);
             // The prefab values are written again for the second barrel.
             bulletPrefab.GetComponent<bullet>().speed = speedBullet;
@@ -28,7 +27,7 @@ public class SpecialCar7 : Gun
             bulletPrefab.GetComponent<bullet>().damageBullet = damageBullet;
             bulletPrefab.GetComponent<bullet>().car = _parent.gameObject;
             // The second muzzle gets its own random spread before firing.
-            bulletStartSecondPosition.localRotation = Quaternion.Euler(startRotation.x + UnityEngine.Random.Range(-dispersion, dispersion), startRotation.y + UnityEngine.Random.Range(-dispersion, dispersion), bulletStartSecondPosition.localEulerAngles.z);
+            bulletStartSecondPosition.localRotation = Quaternion.Euler(startRotation.x + Random.Range(-dispersion, dispersion), startRotation.y + Random.Range(-dispersion, dispersion), bulletStartSecondPosition.localEulerAngles.z);
 
             Weapon.Instance.ShotGun(bulletStartSecondPosition.gameObject, bulletPrefab, _parent.gameObject);
 

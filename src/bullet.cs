@@ -146,7 +146,7 @@ public class bullet : BulletMain {
         {
             case ("enemie"):
                 GameObject CurrentSpark;
-                CurrentSpark = Instantiate(spark, transform.position, sparkRotation) as GameObject;
+                CurrentSpark = Instantiate(spark, transform.position, sparkRotation);
                 // Unlike the sand and stone cases, this case assumes the spark prefab has an
                 // AudioSource.
                 CurrentSpark.GetComponent<AudioSource>().clip = metallSoundsSparks[Random.Range(0, metallSoundsSparks.Count)];
@@ -154,7 +154,7 @@ public class bullet : BulletMain {
 
                 break;
             case ("sand"):
-                CurrentSpark = Instantiate(sparkInpactSand, transform.position, sparkRotation) as GameObject;
+                CurrentSpark = Instantiate(sparkInpactSand, transform.position, sparkRotation);
                 if(CurrentSpark.GetComponent<AudioSource>() != null)
                 {
                     CurrentSpark.GetComponent<AudioSource>().clip = sandSoundsSparks[Random.Range(0, sandSoundsSparks.Count)];
@@ -164,7 +164,7 @@ public class bullet : BulletMain {
 
                 break;
             case ("stone"):
-                CurrentSpark = Instantiate(sparkInpactStone, transform.position, sparkRotation) as GameObject;
+                CurrentSpark = Instantiate(sparkInpactStone, transform.position, sparkRotation);
                 // Replaces the spawn rotation with a fixed 180° turn in world space, whatever the
                 // bullet's heading.
                 CurrentSpark.transform.rotation = Quaternion.FromToRotation(Vector3.forward, Vector3.back);
@@ -178,7 +178,7 @@ public class bullet : BulletMain {
                 break;
             default:
                 GameObject spark1;
-                spark1 = Instantiate(spark, transform.position, sparkRotation) as GameObject;
+                spark1 = Instantiate(spark, transform.position, sparkRotation);
 
                 break;
         }
