@@ -51,7 +51,6 @@ public class CarCharacteristics : MonoBehaviour
             float minSpeed = Characteristics.GetSpeed(MainMenu.currentCar);
             float minHanding = Characteristics.GetHanding(MainMenu.currentCar);
             float minDamage = Characteristics.GetDamage(MainMenu.currentCar);
-            float minArmor = Characteristics.GetArmor(MainMenu.currentCar);
             speed = Random.Range(minSpeed, Characteristics.maxCharacteristics);
             handing = Random.Range(minHanding, Characteristics.maxCharacteristics);
             armor = Characteristics.GetArmor(MainMenu.currentCar);
@@ -76,13 +75,10 @@ public class CarCharacteristics : MonoBehaviour
         }
         else
         {
-            int tArmor=Prefs.GetIntPrefs(Prefs.activeLevel);
-            switch (tArmor)
+            switch (Prefs.GetIntPrefs(Prefs.activeLevel))
             {
                 case 0:
-                    int rr = Random.Range(0, 100);
-
-                    if (rr > 50)
+                    if (Random.Range(0, 100) > 50)
                     {
                         ChangeMainWeaponOnBot(0);
                     }
@@ -90,37 +86,28 @@ public class CarCharacteristics : MonoBehaviour
                     GetComponent<Health>().maxHealth = armor;
                     break;
                 case 1:
-                    int rr2 = Random.Range(0, 100);
-                   
-                    if (rr2 > 30)
+                    if (Random.Range(0, 100) > 30)
                     {
-                        int rr1 = Random.Range(0, 2);
-                        ChangeMainWeaponOnBot(rr1);
+                        ChangeMainWeaponOnBot(Random.Range(0, 2));
                     }
                     armor = 600 + Random.Range(0, 200);
                     GetComponent<Health>().maxHealth = armor;
                     break;
                 case 2:
-                    int rr3 = Random.Range(0, 100);
-                    
-                    if (rr3 > 80)
+                    if (Random.Range(0, 100) > 80)
                     {
-                        int rr4=Random.Range(0, 3);
-                        ChangeMainWeaponOnBot(rr4);
+                        ChangeMainWeaponOnBot(Random.Range(0, 3));
                     }
                     armor = 600 + Random.Range(0, 200);
                     GetComponent<Health>().maxHealth = armor * 1.2f;
                     break;
                 case 3:
-                    int rr5 = Random.Range(0, 4);
-                 
-                    ChangeMainWeaponOnBot(rr5);
+                    ChangeMainWeaponOnBot(Random.Range(0, 4));
                     armor = 800 + Random.Range(0, 200);
                     GetComponent<Health>().maxHealth = armor * 1.3f;
                     break;
                 case 4:
-                    int rr6 = Random.Range(0, 4);
-                    ChangeMainWeaponOnBot(rr6);
+                    ChangeMainWeaponOnBot(Random.Range(0, 4));
                     armor = 1000 + Random.Range(0, 200);
                     GetComponent<Health>().maxHealth = armor * 1.4f;
                     break;

@@ -32,7 +32,7 @@ public class Health : MonoBehaviour
     void CreateHealthSlider()
     {
         GameObject obj = Instantiate(sliderHealthPrefab);
-        obj.transform.transform.position = new Vector2(0, 100);
+        obj.transform.position = new Vector2(0, 100);
         obj.transform.parent = Dashboard.Instance.healthRoot;
         obj.transform.localScale = Vector2.one;
         obj.AddComponent<HealthBot>();
@@ -145,7 +145,7 @@ public class Health : MonoBehaviour
         GetComponent<Rigidbody>().AddForce(Vector3.up * 100f, ForceMode.Impulse);
         GetComponent<RCC_CarControllerV3>().brakeInput = 1;
         GetComponent<RCC_CarControllerV3>().KillEngine();
-        Transform ps = Instantiate(ExplosionEffect, transform.position, transform.rotation);
+        Instantiate(ExplosionEffect, transform.position, transform.rotation);
         Transform ps2 = Instantiate(SmokeEffect, transform.position, transform.rotation);
         ps2.transform.parent = gameObject.transform;
         StartCoroutine(DelayToCreateBot());
@@ -181,7 +181,7 @@ public class Health : MonoBehaviour
         StartCoroutine(DelayRespawn());
         GetComponent<RCC_CarControllerV3>().brakeInput = 1;
         GetComponent<RCC_CarControllerV3>().KillEngine();
-        Transform ps = Instantiate(ExplosionEffect, transform.position, transform.rotation);
+        Instantiate(ExplosionEffect, transform.position, transform.rotation);
         Transform ps2 = Instantiate(SmokeEffect, transform.position, transform.rotation);
         ps2.transform.parent = gameObject.transform;
     }

@@ -13,7 +13,6 @@ public class HealthRecovery : MonoBehaviour
 
     void Start()
     {
-        yRotation = 0;
         yRotation = root.transform.localEulerAngles.y; 
     }
     void Update()

@@ -101,8 +101,7 @@ public class LeaderboardMain : PopupBase {
 			
 			if (!_tmpList[i].player){
 				// Rival scores are random in 0..299, so ranks change on every open.
-				int rnd = Random.Range(0,300);
-				_tmpList[i].value = rnd;
+				_tmpList[i].value = Random.Range(0,300);
 			}
 		}
 		

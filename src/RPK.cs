@@ -38,10 +38,8 @@ public class RPK : Gun {
 
 
 
-                    Quaternion sparkRotation = activeGun.gameObject.transform.rotation;
-
                     // This local shadows the field; this.currentBullet is the shot counter.
-                    GameObject currentBullet = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, sparkRotation);
+                    GameObject currentBullet = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, activeGun.gameObject.transform.rotation);
                     currentBullet.GetComponent<BulletMain>().car = _parent.gameObject;
 
                     currentBullet.transform.position = activeGun.gameObject.transform.position;

@@ -31,9 +31,7 @@ public class Rocket1Gun : Gun
 
 
                 // The rocket starts at the active barrel's world position and rotation.
-                Quaternion sparkRotation = activeGun.gameObject.transform.rotation;
-
-                GameObject currentBullet = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, sparkRotation);
+                GameObject currentBullet = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, activeGun.gameObject.transform.rotation);
                 currentBullet.GetComponent<BulletMain>().car = _parent.gameObject;
 
                 currentBullet.transform.position = activeGun.gameObject.transform.position;

@@ -36,8 +36,7 @@ public class SelfGuidedWeapon : Gun
             bulletPrefab.GetComponent<RocketBullet>().speed = speedBullet;
             bulletPrefab.GetComponent<RocketBullet>().strenghtBullet = strenghtBullet;
             bulletPrefab.GetComponent<RocketBullet>().damageBullet = _parent.GetComponent<CarCharacteristics>().activeDamage;
-            Quaternion qua = activeGun.gameObject.transform.rotation;
-            GameObject Rocket = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, qua);
+            GameObject Rocket = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, activeGun.gameObject.transform.rotation);
             Rocket.GetComponent<BulletMain>().car = _parent.gameObject;
             Rocket.transform.position = activeGun.gameObject.transform.position;
             Rocket.GetComponent<csGuidedMissile>().Target = _target.transform;            

@@ -28,41 +28,25 @@ public class SpecialCar1 : Gun
     }
     void EnableGunEffect()
     {
-        {
-            ParticleSystem.EmissionModule e = fire.emission;
-            e.enabled = true;
-        }
-        {
-            ParticleSystem.EmissionModule e = fire1.emission;
-            e.enabled = true;
-        }
-        {
-            ParticleSystem.EmissionModule e = fire2.emission;
-            e.enabled = true;
-        }
-        {
-            ParticleSystem.EmissionModule e = fire3.emission;
-            e.enabled = true;
-        }
+        ParticleSystem.EmissionModule e = fire.emission;
+        e.enabled = true;
+        ParticleSystem.EmissionModule e1 = fire1.emission;
+        e1.enabled = true;
+        ParticleSystem.EmissionModule e2 = fire2.emission;
+        e2.enabled = true;
+        ParticleSystem.EmissionModule e3 = fire3.emission;
+        e3.enabled = true;
     }
     void DisableGunEffect()
     {
-        {
-            ParticleSystem.EmissionModule e = fire.emission;
-            e.enabled = false;
-        }
-        {
-            ParticleSystem.EmissionModule e = fire1.emission;
-            e.enabled = false;
-        }
-        {
-            ParticleSystem.EmissionModule e = fire2.emission;
-            e.enabled = false;
-        }
-        {
-            ParticleSystem.EmissionModule e = fire3.emission;
-            e.enabled = false;
-        }
+        ParticleSystem.EmissionModule e = fire.emission;
+        e.enabled = false;
+        ParticleSystem.EmissionModule e1 = fire1.emission;
+        e1.enabled = false;
+        ParticleSystem.EmissionModule e2 = fire2.emission;
+        e2.enabled = false;
+        ParticleSystem.EmissionModule e3 = fire3.emission;
+        e3.enabled = false;
     }
     public override void Update()
     {

@@ -35,9 +35,8 @@ public class Weapon : MonoBehaviour
         Bar = obj(_bulletPrefab);
         else
         {
-            Quaternion qua = bulletStartPosition.transform.rotation;
         // New bullets are added to the pool so they can be reused later.
-        Bar = Instantiate(_bulletPrefab, bulletStartPosition.transform.position, qua);        
+        Bar = Instantiate(_bulletPrefab, bulletStartPosition.transform.position, bulletStartPosition.transform.rotation);        
         BarObject.Add(Bar);
         BarPrefab.Add(_bulletPrefab);
         }

@@ -177,8 +177,7 @@ public class bullet : BulletMain {
 
                 break;
             default:
-                GameObject spark1;
-                spark1 = Instantiate(spark, transform.position, sparkRotation);
+                Instantiate(spark, transform.position, sparkRotation);
 
                 break;
         }
