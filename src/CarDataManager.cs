@@ -37,7 +37,7 @@ public class CarDataManager : MonoBehaviour
     [System.NonSerialized]
     public static CarDataManager Instance = null;
     [System.NonSerialized]
-    CarInformationList CarInformation;
+    CarInformationList carInformation;
 
     public List<CarInformation> carList;
 
@@ -55,7 +55,7 @@ public class CarDataManager : MonoBehaviour
         }
         // This must be loaded before LoadSeries, because the first run reads from it. The asset
         // must sit at Resources/CarInformationList.
-        CarInformation = (CarInformationList)Resources.Load("CarInformationList");
+        carInformation = (CarInformationList)Resources.Load("CarInformationList");
         LoadSeries();
     }
     public static bool IsInitialized()
@@ -79,7 +79,7 @@ public class CarDataManager : MonoBehaviour
         else
         {
             Debug.Log("load series from resources");
-            carList = CarInformation.carList;
+            carList = carInformation.carList;
 
             SaveCarInfo();
         }
@@ -91,10 +91,10 @@ public class CarDataManager : MonoBehaviour
         // while CarData exists. The prefabs were saved as this session's object ids, so they are
         // taken from the asset again.
         JsonUtility.FromJsonOverwrite(savedData, this);
-        for (int i = 0; i < carList.Count && i < CarInformation.carList.Count; i++)
+        for (int i = 0; i < carList.Count && i < carInformation.carList.Count; i++)
         {
-            carList[i].menuPrefab = CarInformation.carList[i].menuPrefab;
-            carList[i].gamePrefab = CarInformation.carList[i].gamePrefab;
+            carList[i].menuPrefab = carInformation.carList[i].menuPrefab;
+            carList[i].gamePrefab = carInformation.carList[i].gamePrefab;
         }
     }
 

@@ -38,15 +38,14 @@ public class RPK : Gun {
 
 
 
-                    // This local shadows the field; this.currentBullet is the shot counter.
-                    GameObject currentBullet = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, activeGun.gameObject.transform.rotation);
-                    currentBullet.GetComponent<BulletMain>().car = _parent.gameObject;
+                    GameObject rocket = Instantiate(bulletPrefab, activeGun.gameObject.transform.position, activeGun.gameObject.transform.rotation);
+                    rocket.GetComponent<BulletMain>().car = _parent.gameObject;
 
-                    currentBullet.transform.position = activeGun.gameObject.transform.position;
+                    rocket.transform.position = activeGun.gameObject.transform.position;
 
-                    this.currentBullet += 1;
+                    currentBullet += 1;
                     // The reload starts only at exactly 4, so the counter never goes past 4.
-                    if (this.currentBullet == 4)
+                    if (currentBullet == 4)
                     {
                         StartCoroutine(FourRocketReload());
                     }

@@ -13,7 +13,7 @@ public class Weapon : MonoBehaviour
     public static Weapon Instance;
 
 
-    GameObject Bar;
+    GameObject bulletObject;
 
 
 
@@ -30,33 +30,33 @@ public class Weapon : MonoBehaviour
     }
     public void ShotGun(GameObject bulletStartPosition, GameObject _bulletPrefab, GameObject _car)
     {        
-        // obj() runs twice here, and both calls return the same bullet.
-        if (obj(_bulletPrefab))
-        Bar = obj(_bulletPrefab);
+        // FreeBullet runs twice here, and both calls return the same bullet.
+        if (FreeBullet(_bulletPrefab))
+        bulletObject = FreeBullet(_bulletPrefab);
         else
         {
         // New bullets are added to the pool so they can be reused later.
-        Bar = Instantiate(_bulletPrefab, bulletStartPosition.transform.position, bulletStartPosition.transform.rotation);        
-        BarObject.Add(Bar);
+        bulletObject = Instantiate(_bulletPrefab, bulletStartPosition.transform.position, bulletStartPosition.transform.rotation);        
+        BarObject.Add(bulletObject);
         BarPrefab.Add(_bulletPrefab);
         }
         
         // A reused bullet must be moved to the muzzle, because it keeps its last pose.
-        Bar.transform.position = bulletStartPosition.transform.position;
-        Bar.transform.rotation = bulletStartPosition.transform.rotation;        
-        Bar.GetComponent<BulletMain>().car = _car;
+        bulletObject.transform.position = bulletStartPosition.transform.position;
+        bulletObject.transform.rotation = bulletStartPosition.transform.rotation;        
+        bulletObject.GetComponent<BulletMain>().car = _car;
         // The gun has just set its speed and damage on the prefab; a reused bullet takes them too.
-        Bar.GetComponent<BulletMain>().speed = _bulletPrefab.GetComponent<BulletMain>().speed;
-        Bar.GetComponent<BulletMain>().strenghtBullet = _bulletPrefab.GetComponent<BulletMain>().strenghtBullet;
-        Bar.GetComponent<BulletMain>().damageBullet = _bulletPrefab.GetComponent<BulletMain>().damageBullet;
+        bulletObject.GetComponent<BulletMain>().speed = _bulletPrefab.GetComponent<BulletMain>().speed;
+        bulletObject.GetComponent<BulletMain>().strenghtBullet = _bulletPrefab.GetComponent<BulletMain>().strenghtBullet;
+        bulletObject.GetComponent<BulletMain>().damageBullet = _bulletPrefab.GetComponent<BulletMain>().damageBullet;
         // The bullet is activated last, after its pose and owner are set.
-        Bar.SetActive(true);
+        bulletObject.SetActive(true);
     }
     /// <summary>
     /// Returns the first pooled object made from _bulletPrefab with a bullet component whose isReady
     /// is false, or null to make the pool grow.
     /// </summary>
-    GameObject obj(GameObject _bulletPrefab)
+    GameObject FreeBullet(GameObject _bulletPrefab)
     {
         for (int i = 0; i < BarObject.Count; i++)
         {
