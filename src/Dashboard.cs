@@ -28,7 +28,7 @@ public class Dashboard : MonoBehaviour
         countEnemiesKill = 0;
         // This finds the camera by path. If the path is missing, Find returns null and this line
         // throws.
-        mainCam3D = GameObject.Find("RCCCamera/Pivot/Camera");
+        mainCam3D = GameObject.Find("RCCCamera/Pivot/Camera").gameObject;
     }
     public void RestartCar()
     {
