@@ -55,7 +55,7 @@ public class bullet : BulletMain {
             {
                 // A child collider without CarCharacteristics sends damage and push to its car
                 // root through FindParent. Otherwise the hit object itself must carry Health.
-                if (collision.gameObject.GetComponent<CarCharacteristics>() == null && collision.gameObject != car.gameObject )
+                if (collision.gameObject.GetComponent<CarCharacteristics>() == null)
                 {
                     if (collision.GetComponent<FindParent>() != null)
                     {
